@@ -1,0 +1,30 @@
+using UnityEngine;
+
+[RequireComponent(typeof(AudioSource))]
+[RequireComponent(typeof(RisingPitch))]
+public class AudioNode : MonoBehaviour
+{
+    public AudioClip audioClip;
+    
+    private AudioSource audioSource;
+    private RisingPitch pitchCom;
+
+    void Start()
+    {
+        // Cached in Start, so calling Play before Start has run finds these fields unset.
+        audioSource = GetComponent<AudioSource>();
+        pitchCom = GetComponent<RisingPitch>();
+    }
+
+    public void Play()
+    {
+        // Pitch is read from RisingPitch on every play, so each clip uses its current value.
+        audioSource.pitch = pitchCom.newPitch;
+        audioSource.PlayOneShot(audioClip);
+    }
+
+    public void Stop()
+    {
+        audioSource.Stop();
+    }
+}

@@ -9,9 +9,9 @@ public class AudioNode : MonoBehaviour
     private AudioSource audioSource;
     private RisingPitch pitchCom;
 
-    void Start()
+    void Awake()
     {
-        // Cached in Start, so calling Play before Start has run finds these fields unset.
+        // Cached in Awake, so Play works as soon as the node is added.
         audioSource = GetComponent<AudioSource>();
         pitchCom = GetComponent<RisingPitch>();
     }

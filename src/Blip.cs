@@ -59,6 +59,19 @@ public class Blip : SceneEffectBehavior
             Destroy(gameObject, exitDuration);
     }
 
+    private float editedRadius, editedThick, editedPreview;
+
+    /// <summary>
+    /// Unity's editor message after an inspector edit: an edit of radius or thick shows the full
+    /// disc, an edit of preview scrubs the animation.
+    /// </summary>
+    private void OnValidate()
+    {
+        if (radius != editedRadius || thick != editedThick) OnRaidusAndThick();
+        else if (preview != editedPreview) OnPreview();
+        (editedRadius, editedThick, editedPreview) = (radius, thick, preview);
+    }
+
     private void OnRaidusAndThick()
     {
         disc.Radius = radius;

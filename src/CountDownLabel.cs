@@ -27,7 +27,7 @@ public class CountDownLabel : MonoBehaviour
         // Only labels with a UID listen for the start event.
         if (listenToEvent == false)
             return;
-        MethodInfo info = GetType().GetMethod(nameof(OnStartEvent));
+        MethodInfo info = GetType().GetMethod(nameof(OnStartEvent), BindingFlags.Instance | BindingFlags.NonPublic);
         UEvent.Listen(startEvent, this, info);
     }
 
@@ -71,7 +71,7 @@ public class CountDownLabel : MonoBehaviour
 
     private void OnDestroy()
     {
-        MethodInfo info = GetType().GetMethod(nameof(OnStartEvent));
+        MethodInfo info = GetType().GetMethod(nameof(OnStartEvent), BindingFlags.Instance | BindingFlags.NonPublic);
         UEvent.Remove(startEvent, this, info);
     }
 }

@@ -15,6 +15,7 @@ public static class EaseType
         if (ease == Ease.Circ) return LeanTweenType.easeInCirc;
         if (ease == Ease.Bounce) return LeanTweenType.easeInBounce;
         if (ease == Ease.Back) return LeanTweenType.easeInBack;
+        if (ease == Ease.Elastic) return LeanTweenType.easeInElastic;
         return LeanTweenType.linear;
     }
 
@@ -32,11 +33,12 @@ public static class EaseType
         if (ease == Ease.Circ) return LeanTweenType.easeOutCirc;
         if (ease == Ease.Bounce) return LeanTweenType.easeOutBounce;
         if (ease == Ease.Back) return LeanTweenType.easeOutBack;
+        if (ease == Ease.Elastic) return LeanTweenType.easeOutElastic;
         return LeanTweenType.linear;
     }
 
     /// <summary>
-    /// Same families as In, mapped to ease-in-out curves. All three methods list the same nine
+    /// Same families as In, mapped to ease-in-out curves. All three methods list the same ten
     /// cases, so a new Ease value needs a case in each or it plays linear.
     /// </summary>
     public static LeanTweenType InOut(Ease ease)
@@ -50,6 +52,7 @@ public static class EaseType
         if (ease == Ease.Circ) return LeanTweenType.easeInOutCirc;
         if (ease == Ease.Bounce) return LeanTweenType.easeInOutBounce;
         if (ease == Ease.Back) return LeanTweenType.easeInOutBack;
+        if (ease == Ease.Elastic) return LeanTweenType.easeInOutElastic;
         return LeanTweenType.linear;
     }
 }

@@ -78,6 +78,7 @@ public class FollowPosition : MonoBehaviour
             if (hasAllProperties)
             {
                 AddFollowTween(LeanProp.localPosition);
+                return;
             }
             if (properties.HasFlag(Property.PositionX))
             {
@@ -97,6 +98,7 @@ public class FollowPosition : MonoBehaviour
             if (hasAllProperties)
             {
                 AddFollowTween(LeanProp.position);
+                return;
             }
             if (properties.HasFlag(Property.PositionX))
             {

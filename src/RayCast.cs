@@ -35,8 +35,7 @@ public class RayCast : MonoBehaviour {
     }
 
     /// <summary>
-    /// Starts from the last hit point and mirrors the direction stored by Cast(origin, direction).
-    /// Cast(Ray) and CastOne never update that direction.
+    /// Starts from the last hit point and mirrors the direction of the last cast.
     /// </summary>
     public bool CastReflect() {
         var newDirection = Reflect(lastDirection);
@@ -47,6 +46,7 @@ public class RayCast : MonoBehaviour {
         return Vector3.Reflect(_direction.normalized, hitNormal);
     }
     public bool CastOne(Vector3 origin, Vector3 direction) {
+        lastDirection = direction;
         var hit = Physics.Raycast(origin, direction, out var _hitResult, maxDistance, layerMask);
         hitResult[0] = _hitResult;
         hitCount = hit ? 1 : 0;
@@ -55,6 +55,7 @@ public class RayCast : MonoBehaviour {
     }
 
     public bool CastOne(Ray ray) {
+        lastDirection = ray.direction;
         var hit = Physics.Raycast(ray, out var _hitResult, maxDistance, layerMask);
         hitResult[0] = _hitResult;
         hitCount = hit ? 1 : 0;
@@ -74,6 +75,7 @@ public class RayCast : MonoBehaviour {
     }
 
     public bool Cast(Ray ray) {
+        lastDirection = ray.direction;
         if (castCount == 1) CastOne(ray);
         else hitCount = Physics.RaycastNonAlloc(ray, hitResult, maxDistance, layerMask);
 

@@ -1,0 +1,17 @@
+// Stand-in for the Shapes package's Disc and Line: the geometry the scripts set, nothing drawn.
+using UnityEngine;
+
+namespace Shapes
+{
+    public class Disc : MonoBehaviour
+    {
+        public float Radius { get; set; } = 1f;
+        public float Thickness { get; set; } = 0.5f;
+    }
+
+    public class Line : MonoBehaviour
+    {
+        public Vector3 Start { get; set; }
+        public Vector3 End { get; set; } = new Vector3(1, 0, 0);
+    }
+}

@@ -14,6 +14,8 @@ namespace UnityEngine
     public static class Engine
     {
         internal static readonly List<GameObject> objects = new List<GameObject>();
+        /// <summary>Every object in the scene, in the order it was made.</summary>
+        public static IReadOnlyList<GameObject> scene => objects;
         internal static readonly List<MonoBehaviour> behaviours = new List<MonoBehaviour>();
         static readonly List<(Object target, float due)> pendingDestroys = new List<(Object, float)>();
         static readonly Dictionary<(Type, string), MethodInfo> messages = new Dictionary<(Type, string), MethodInfo>();

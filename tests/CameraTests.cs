@@ -38,20 +38,20 @@ public class CameraTests : EngineTest
         ScreenShake.LightShake();
         ScreenShake.MediumShake();
         ScreenShake.MediumShake();
-        Assert.Single(shake.sourceLight.impulses);
-        Assert.Equal(2, shake.sourceMedium.impulses.Count);
-        Assert.Empty(shake.sourceHeavy.impulses);
+        Assert.Equal(1, shake.sourceLight.impulseCount);
+        Assert.Equal(2, shake.sourceMedium.impulseCount);
+        Assert.Equal(0, shake.sourceHeavy.impulseCount);
     }
 
     [Fact]
     public void FollowRotationDampsTowardTheTargetRotationWithTheOffset()
     {
         var target = new GameObject("target").transform;
-        target.rotation = Quaternion.Euler(0, 90, 0);
+        target.rotation = Quaternion.Euler(new Vector3(0, 90, 0));
         var follower = Add<FollowRotation>("follower");
         follower.target = target;
         follower.angleOffset = new Vector3(0, 0, 30);
-        var goal = target.rotation * Quaternion.Euler(0, 0, 30);
+        var goal = target.rotation * Quaternion.Euler(new Vector3(0, 0, 30));
 
         Engine.Frame();
         var early = Mathf.Abs(Quaternion.Dot(follower.transform.rotation, goal));

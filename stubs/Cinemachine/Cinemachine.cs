@@ -1,5 +1,5 @@
 // Stand-in for the Cinemachine package: the virtual camera's lens and body settings as plain
-// state (no camera is driven), and an impulse source that records the impulses it emits.
+// state (no camera is driven), and an impulse source that counts the impulses it emits.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -37,10 +37,9 @@ namespace Cinemachine
 
     public class CinemachineImpulseSource : MonoBehaviour
     {
-        public Vector3 m_DefaultVelocity = new Vector3(0, -1, 0);
-        /// <summary>Every impulse emitted, as the velocity it was emitted with.</summary>
-        public readonly List<Vector3> impulses = new List<Vector3>();
+        /// <summary>How many impulses this source has emitted.</summary>
+        public int impulseCount;
 
-        public void GenerateImpulse() => impulses.Add(m_DefaultVelocity);
+        public void GenerateImpulse() => impulseCount++;
     }
 }

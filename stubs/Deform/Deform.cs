@@ -19,7 +19,7 @@ namespace Deform
         /// <summary>True between Schedule and the Complete that applies the update.</summary>
         public bool updatePending { get; private set; }
         public int updatesApplied { get; private set; }
-        public bool prepared { get; private set; }
+        bool prepared;
 
         /// <summary>Prepares the data the next scheduled update reads.</summary>
         public void PreSchedule() => prepared = true;

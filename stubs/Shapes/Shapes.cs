@@ -5,13 +5,13 @@ namespace Shapes
 {
     public class Disc : MonoBehaviour
     {
-        public float Radius { get; set; } = 1f;
-        public float Thickness { get; set; } = 0.5f;
+        public float Radius { get; set; }
+        public float Thickness { get; set; }
     }
 
     public class Line : MonoBehaviour
     {
         public Vector3 Start { get; set; }
-        public Vector3 End { get; set; } = new Vector3(1, 0, 0);
+        public Vector3 End { get; set; }
     }
 }

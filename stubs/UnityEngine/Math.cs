@@ -76,8 +76,6 @@ namespace UnityEngine
         public static Quaternion Euler(Vector3 euler) =>
             AxisAngle(Vector3.up, euler.y) * AxisAngle(new Vector3(1, 0, 0), euler.x) * AxisAngle(Vector3.forward, euler.z);
 
-        public static Quaternion Euler(float x, float y, float z) => Euler(new Vector3(x, y, z));
-
         public static Quaternion LookRotation(Vector3 forward, Vector3 upwards)
         {
             var f = forward.normalized;

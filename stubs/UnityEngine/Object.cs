@@ -43,8 +43,8 @@ namespace UnityEngine
             var map = new Dictionary<Object, Object> { [source] = clone, [source.transform] = clone.transform };
             foreach (var c in source.components)
                 if (!(c is Transform)) map[c] = clone.AttachNew(c.GetType());
-            foreach (var pair in map)
-                if (pair.Key is Component from) CopySerialized(from, (Component)pair.Value, map);
+            foreach (var c in source.components)
+                if (!(c is Transform)) CopySerialized(c, (Component)map[c], map);
             var t = clone.transform;
             t.localPosition = source.transform.position;
             t.localRotation = source.transform.rotation;

@@ -11,6 +11,7 @@ public class Blip : SceneEffectBehavior
 
     private TweenID radiusTween;
     private TweenID thickTween;
+    private TweenID exitTween;
     
     /// <summary>
     /// Looked up on each access, so a Disc must sit on this object.
@@ -34,13 +35,14 @@ public class Blip : SceneEffectBehavior
             .startFrom(0);
 
         // The exit begins after grow-in plus hold, e.g. 0.1 + 0.2 = 0.3 s with defaults.
-        LeanTween.delayedCall(showDuration + stayDuration, Disapear);
+        LeanTween.delayedCall(showDuration + stayDuration, Disapear).setTweenId(ref exitTween);
     }
 
     public override void Hide()
     {
-        // Both tweens are cancelled before zeroing, so they cannot write the disc back after it is
-        // hidden.
+        // The tweens and the pending exit are cancelled before zeroing, so they cannot write the disc
+        // back after it is hidden.
+        exitTween.Cancel();
         radiusTween.Cancel();
         thickTween.Cancel();
         disc.Radius = 0;

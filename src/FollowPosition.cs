@@ -134,9 +134,8 @@ public class FollowPosition : MonoBehaviour
 
     LTDescr GetFollowTween(LeanProp prop)
     {
-        // The cast compares the raw reference, so a target that is destroyed but still assigned is
-        // not treated as null here.
-        if ((object)target == null) return null;
+        // Unity's == treats a target that is destroyed but still assigned as null.
+        if (target == null) return null;
         
         if (isDampType)
         {

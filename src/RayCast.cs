@@ -17,6 +17,7 @@ public class RayCast : MonoBehaviour {
     public Vector3 hitPos => hitResult[0].point;
     public Vector3 hitNormal => hitResult[0].normal;
     Camera mainCamera;
+    static readonly Comparer<RaycastHit> byDistance = Comparer<RaycastHit>.Create((a, b) => a.distance.CompareTo(b.distance));
 
     public Ray touchRay => mainCamera.ScreenPointToRay(Input.mousePosition);
 
@@ -67,6 +68,8 @@ public class RayCast : MonoBehaviour {
         lastDirection = direction;
         if (castCount == 1) CastOne(origin, direction);
         else hitCount = Physics.RaycastNonAlloc(origin, direction, hitResult, maxDistance, layerMask);
+        // Non-alloc hits come in no order, so the nearest is moved to slot 0.
+        System.Array.Sort(hitResult, 0, hitCount, byDistance);
         return hitSomethings;
     }
 
@@ -78,6 +81,7 @@ public class RayCast : MonoBehaviour {
         lastDirection = ray.direction;
         if (castCount == 1) CastOne(ray);
         else hitCount = Physics.RaycastNonAlloc(ray, hitResult, maxDistance, layerMask);
+        System.Array.Sort(hitResult, 0, hitCount, byDistance);
 
         return hitSomethings;
     }

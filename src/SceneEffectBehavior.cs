@@ -35,7 +35,7 @@ public class SceneEffectBehavior:MonoBehaviour {
     /// </summary>
     public void PlayClone(Vector3 playPos) {
         var clone = Instantiate(this, playPos, transform.rotation);
-        clone.Play();
         clone.destroyOnComplete = true;
+        clone.Play();
     }
 }

@@ -31,7 +31,7 @@ public class SceneLabelManager:MonoBehaviour {
     }
 
     public void UnRegister(SceneLabelAgent agent) {
-        Destroy(agent.label);
+        Destroy(agent.label.gameObject);
         list.Remove(agent);
     }
 

@@ -39,17 +39,20 @@ public class BlipTests : EngineTest
     }
 
     [Fact]
-    public void HideStopsBothTweensAndZeroesTheDisc()
+    public void HideStopsBothTweensAndTheExitAndZeroesTheDisc()
     {
         var blip = NewBlip();
         var disc = blip.GetComponent<Disc>();
+        blip.destroyOnComplete = true;
         Engine.Run(0.05f);
         blip.Hide();
         Assert.Equal(0f, disc.Radius);
         Assert.Equal(0f, disc.Thickness);
-        Engine.Run(0.1f);
+        // Past show plus stay plus exit: the exit that Play queued never runs.
+        Engine.Run(0.8f);
         Assert.Equal(0f, disc.Radius);
         Assert.Equal(0f, disc.Thickness);
+        Assert.True(blip != null);
     }
 
     [Fact]

@@ -35,7 +35,6 @@ public class RayCastTests : EngineTest
 
         Assert.True(rc.CastOne(Vector3.zero, Vector3.forward));
         Assert.Equal(1, rc.hitCount);
-        Near(new Vector3(0, 0, 4.5f), rc.hitPos);
         Near(new Vector3(0, 0, -1), rc.hitNormal);
         Assert.Same(near, rc[0].collider);
 
@@ -46,8 +45,9 @@ public class RayCastTests : EngineTest
     [Fact]
     public void CastThroughSeveralSpheresListsEveryHit()
     {
-        Sphere(new Vector3(0, 0, 5));
+        // The far sphere is made first, so the cast must sort the hits nearest first.
         Sphere(new Vector3(0, 0, 10), 1f);
+        Sphere(new Vector3(0, 0, 5));
         Sphere(new Vector3(0, 0, 7), 0.5f, Other);
         var rc = NewRayCast(3);
 
@@ -55,6 +55,7 @@ public class RayCastTests : EngineTest
         Assert.Equal(2, rc.hitCount);
         var points = rc.list;
         Assert.Equal(2, points.Count);
+        Near(new Vector3(0, 0, 4.5f), rc.hitPos);
         Near(new Vector3(0, 0, 4.5f), rc.GetPoint(0));
         Near(new Vector3(0, 0, 9f), points[1]);
         Near(new Vector3(0, 0, -1), rc.GetNormal(1));

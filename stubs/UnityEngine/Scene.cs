@@ -65,17 +65,18 @@ namespace UnityEngine
             Engine.objects.Where(o => o.activeSelf && (layerMask & (1 << o.layer)) != 0)
                 .SelectMany(o => o.components.OfType<SphereCollider>())
                 .Select(c => c.Raycast(ray, maxDistance, out var hit) ? hit : (RaycastHit?)null)
-                .Where(h => h.HasValue).Select(h => h.Value).OrderBy(h => h.distance);
+                .Where(h => h.HasValue).Select(h => h.Value);
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
-            hitInfo = Hits(ray, maxDistance, layerMask).FirstOrDefault();
+            hitInfo = Hits(ray, maxDistance, layerMask).OrderBy(h => h.distance).FirstOrDefault();
             return hitInfo.collider != null;
         }
 
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask) =>
             Raycast(new Ray(origin, direction), out hitInfo, maxDistance, layerMask);
 
+        // Like the engine's, the hits come in no set order: here, the order the objects were made.
         public static int RaycastNonAlloc(Ray ray, RaycastHit[] results, float maxDistance, int layerMask)
         {
             var count = 0;

@@ -69,12 +69,12 @@ public class Blip : SceneEffectBehavior
     /// </summary>
     private void OnValidate()
     {
-        if (radius != editedRadius || thick != editedThick) OnRaidusAndThick();
+        if (radius != editedRadius || thick != editedThick) OnRadiusAndThick();
         else if (preview != editedPreview) OnPreview();
         (editedRadius, editedThick, editedPreview) = (radius, thick, preview);
     }
 
-    private void OnRaidusAndThick()
+    private void OnRadiusAndThick()
     {
         disc.Radius = radius;
         disc.Thickness = thick;

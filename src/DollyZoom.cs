@@ -39,7 +39,7 @@ public class DollyZoom: MonoBehaviour
         // at 60° gives about 4.33.
         _fieldOfView = fieldOfView;
         //以是Unit單位的距離
-        distance = width / (2f * Mathf.Tan(0.5f * 1f * Mathf.Deg2Rad* _fieldOfView));
+        distance = width / (2f * Mathf.Tan(0.5f * Mathf.Deg2Rad* _fieldOfView));
         _distance = distance;
     }
 
@@ -69,6 +69,6 @@ public class DollyZoom: MonoBehaviour
         fieldOfView = _fieldOfView;
         distance = _distance;
         // Captures the current framing width so later FOV or distance changes keep it.
-        width = distance * (2f * Mathf.Tan(0.5f * 1f * Mathf.Deg2Rad * fieldOfView));
+        width = distance * (2f * Mathf.Tan(0.5f * Mathf.Deg2Rad * fieldOfView));
     }
 }
